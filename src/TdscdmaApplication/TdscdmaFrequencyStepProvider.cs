@@ -1,0 +1,49 @@
+using Agilent.SA.InstInterfaces;
+using Agilent.SA.Measurements;
+
+using Keysight.Ccl.Api.UI;
+using Keysight.SA.Data;
+
+namespace Agilent.SA.TdscdmaApplication
+{
+    /// <summary>
+    /// Steps center frequency by the "Center Frequency Step" parameter, one step per call whatever
+    /// the step count's size.
+    /// </summary>
+    public class TdscdmaFrequencyStepProvider : INumericStepProvider, INumericStepProvider<double>
+    {
+        private IFrequencyParameter m_centerFreqStep;
+        private IDataDictionary m_data;
+
+        public TdscdmaFrequencyStepProvider(IDataDictionary state)
+        {
+            m_data = state;
+            // Resolved once here; a missing or non-frequency entry leaves this null and
+            // GetNextValue then throws.
+            m_centerFreqStep = m_data["Center Frequency Step"] as IFrequencyParameter;
+        }
+
+        public double GetNextValue(double curVal, int stepCount)
+        {
+            double Value = 0.0;
+            double stepSize = m_centerFreqStep.Value;
+            // Zero counts as up, so a zero count still moves by one step.
+            StepDirection direction = ((stepCount >= 0) ? StepDirection.UP : StepDirection.DOWN);
+            switch (direction)
+            {
+                case StepDirection.UP:
+                    Value = curVal + stepSize;
+                    break;
+                case StepDirection.DOWN:
+                    Value = curVal - stepSize;
+                    break;
+            }
+            // The check is on the incoming value, not the result: from 1 MHz with a 5 MHz step,
+            // stepping down returns -4 MHz.
+            if (curVal < 0.0)
+                Value = 0.0;
+
+            return Value;
+        }
+    }
+}
