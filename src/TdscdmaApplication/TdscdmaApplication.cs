@@ -476,8 +476,8 @@ namespace Agilent.SA.TdscdmaApplication
             m_currentMeasToCaptureBuffer = new ImmediateAction();
             DataDictionary.Add("Current Meas To Capture Buffer", m_currentMeasToCaptureBuffer);
             _scpiExtender.SetImmediateActionCommand(m_currentMeasToCaptureBuffer, "[:SENSe]:FEED:DATA:STORe");
-            // Both STORe spellings map to the same action. The callback is not assigned here, so
-            // the action depends on wiring elsewhere to reach DoCurrentMeasToCaptureBuffer.
+            // Both STORe spellings map to the same action; InitializeDataObjectByMode assigns its
+            // callback, DoCurrentMeasToCaptureBuffer.
             _scpiExtender.SetImmediateActionCommand(m_currentMeasToCaptureBuffer, "[:SENSe]:FEED:SOURce:STORe");
 
             m_preselectorCenter = new ImmediateAction();
@@ -912,6 +912,17 @@ namespace Agilent.SA.TdscdmaApplication
 		{	
 			m_parameterSharing = new ParameterSharing(this, _sharingTable);
 			m_parameterSharing.AddCommonParams();
+		}
+
+		private void InitializeDataObjectByMode()
+		{
+			m_currentMeasToCaptureBuffer.CallbackDelegate = new DoCurrentMeasToCaptureBufferDelegate(DoCurrentMeasToCaptureBuffer);
+
+			// The step keys, SCPI UP/DOWN and the knob of the center frequency go through the
+			// mode's providers.
+			IFrequencyParameter centerFreq = DataDictionary.SafeGet<IFrequencyParameter>("Center Frequency");
+			centerFreq.StepProvider = new TdscdmaFrequencyStepProvider(DataDictionary);
+			centerFreq.RpgProvider = new TdscdmaFrequencyRpgProvider(DataDictionary, this, centerFreq);
 		}
 		#region IIQCaptureApplication Members
         public void DoCurrentMeasToCaptureBuffer()

@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Agilent.SA.Application;
+using Agilent.SA.TdscdmaApplication;
+using Xunit;
+
+// The framework's panels and windows are shared state: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TdscdmaApplication.Tests
+{
+    /// <summary>Starts the mode as Main does: the main form's load starts the application.</summary>
+    public sealed class StartedMode : IDisposable
+    {
+        public static readonly string[] MeasurementNames = { "WAV", "CDPower", "EVM", "ACP", "TXP", "PST", "SEM", "OBW", "SPUR", "Power vs time", "SPEC" };
+
+        private readonly TdscdmaMainForm _form = new TdscdmaMainForm();
+
+        public StartedMode()
+        {
+            _form.Show();
+            Display = _form.Controls.OfType<TdscdmaAppDisplay>().Single();
+            App = (Agilent.SA.TdscdmaApplication.TdscdmaApplication)Display.Application;
+        }
+
+        public TdscdmaAppDisplay Display { get; private set; }
+        public Agilent.SA.TdscdmaApplication.TdscdmaApplication App { get; private set; }
+
+        public void Dispose() { _form.Dispose(); }
+    }
+
+    public class StartTests
+    {
+        [Fact]
+        public void StartShowsSpectrumWithElevenMeasurements()
+        {
+            using (StartedMode mode = new StartedMode())
+            {
+                Assert.All(StartedMode.MeasurementNames, name => Assert.NotNull(mode.App.GetMeasurement(name)));
+                Assert.Equal("SPEC", mode.App.CurrentMeasurement.Name);
+                Assert.Equal("SPEC", mode.Display.ActiveMeasurementView.CurrentView.ViewName);
+            }
+        }
+
+        [Fact]
+        public void NetworkAnalyzerFamilyStartsTransmitPowerWithSevenMeasurements()
+        {
+            Environment.SetEnvironmentVariable("SA_ProductFamily", "XFAMILY_PNA");
+            try
+            {
+                using (StartedMode mode = new StartedMode())
+                {
+                    Assert.Equal(7, StartedMode.MeasurementNames.Count(name => mode.App.GetMeasurement(name) != null));
+                    Assert.Equal("TXP", mode.App.CurrentMeasurement.Name);
+                    Assert.Equal("TXP", mode.Display.ActiveMeasurementView.CurrentView.ViewName);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SA_ProductFamily", null);
+            }
+        }
+    }
+}
