@@ -54,6 +54,10 @@ namespace Keysight.SA.Data
         INumericStepProvider<double> StepProvider { get; set; }
         /// <summary>Gives the next value for the knob.</summary>
         INumericStepProvider<double> RpgProvider { get; set; }
+        /// <summary>Steps the value up (count &gt; 0) or down, as the step keys do.</summary>
+        void Step(int count);
+        /// <summary>Turns the knob by the given ticks.</summary>
+        void Turn(int ticks);
     }
 
     public interface IRelativeAmplitudeParameter : IDoubleParameter { }
@@ -188,6 +192,16 @@ namespace Keysight.SA.Data
 
         public INumericStepProvider<double> StepProvider { get; set; }
         public INumericStepProvider<double> RpgProvider { get; set; }
+
+        public void Step(int count)
+        {
+            Value = StepProvider.GetNextValue(Value, count);
+        }
+
+        public void Turn(int ticks)
+        {
+            Value = RpgProvider.GetNextValue(Value, ticks);
+        }
     }
 
     public class RelativeAmplitudeParameter : DoubleParameter, IRelativeAmplitudeParameter { }

@@ -461,6 +461,7 @@ namespace Agilent.SA.TdscdmaApplication
             m_dataSource.DefaultValue = DataSourceSoapp.Analyzer;
             m_dataSource.Value = m_dataSource.DefaultValue;
             m_dataSource.SaveRecallType = SaveRecallType.InstrumentState;
+            DataDictionary.Add("DataSource", m_dataSource);
             _scpiExtender.SetScpiCommand(m_dataSource, "[:SENSe]:FEED:DATA");
             _scpiExtender.SetScpiQuery(m_dataSource, "[:SENSe]:FEED:DATA");
             // FEED:SOURce is registered as an alias for FEED:DATA, so both spellings drive the
@@ -472,6 +473,7 @@ namespace Agilent.SA.TdscdmaApplication
             m_isCaptureBufferValid.DefaultValue = false;
             m_isCaptureBufferValid.Value = m_isCaptureBufferValid.DefaultValue;
             m_isCaptureBufferValid.SaveRecallType = SaveRecallType.SOASetting;
+            DataDictionary.Add("IsCaptureBufferValid", m_isCaptureBufferValid);
             
             m_currentMeasToCaptureBuffer = new ImmediateAction();
             DataDictionary.Add("Current Meas To Capture Buffer", m_currentMeasToCaptureBuffer);
