@@ -8,6 +8,7 @@ using Agilent.SA.InstInterfaces;
 using Agilent.SA.Measurements;
 using Agilent.SA.Types;
 using Keysight.Ccl.Api.UI.Scpi;
+using Keysight.Ccl.Api.UI.UIAdapters;
 using Keysight.SA.Data;
 using Keysight.SA.FrameworkCore;
 using Keysight.SA.MeasCore;
@@ -113,13 +114,33 @@ namespace Agilent.SA.Application
 
         protected virtual void Dispose(bool disposing) { }
 
-        protected virtual void AddScpi(ScpiTree theTree) { }
+        /// <summary>The framework's own commands: CONFigure:&lt;measurement&gt; selects a measurement.</summary>
+        protected virtual void AddScpi(ScpiTree theTree)
+        {
+            ScpiNode configure = FindOrCreateScpiNode(theTree.Root, "CONFigure");
+            foreach (MeasurementBase measurement in _measurements)
+            {
+                MeasurementBase selected = measurement;
+                Action select = () => SelectMeasurement(selected);
+                configure.AddChild(new ScpiNode(measurement.ScpiName, new ScpiCommand(null, new CommandUIAction(select, null)), null));
+            }
+        }
 
         protected virtual void DoStart() { CurrentMeasurement.Restart(); }
 
         protected virtual void DoStop() { }
 
-        protected void AddInitPauResCommands(ScpiTree theTree) { }
+        /// <summary>:INITiate:CONTinuous ON goes to ContMeas; OFF stops continuous measuring.</summary>
+        protected void AddInitPauResCommands(ScpiTree theTree)
+        {
+            BooleanDataElement state = new BooleanDataElement(false);
+            BooleanDataElement answer = new BooleanDataElement(false);
+            Action<bool> set = on => { if (on) ContMeas(); else ContinuousMode.Value = false; };
+            Func<bool> get = () => ContinuousMode.Value;
+            ScpiNode node = theTree.FindOrCreatePath(":INITiate:CONTinuous");
+            node.Command = new ScpiCommand(new ScpiParameter[] { new BoolParameter(state) }, new CommandUIAction(set, null, state));
+            node.Query = new ScpiQuery(null, new QueryUIAction(get, answer), new ScpiParameter[] { new BoolParameter(answer) });
+        }
 
         protected void SetAmplitudeCorrectionStates(bool on) { }
 
@@ -134,7 +155,11 @@ namespace Agilent.SA.Application
             return node;
         }
 
-        internal void BuildScpi(ScpiTree tree) { AddScpi(tree); }
+        internal void BuildScpi(ScpiTree tree)
+        {
+            AddScpi(tree);
+            _scpiExtender.AddTo(tree);
+        }
         internal void Start() { DoStart(); }
         internal void Stop() { DoStop(); }
     }

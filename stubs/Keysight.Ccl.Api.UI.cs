@@ -1,6 +1,8 @@
 // Stand-in for the analyzer framework: UI adapters and the SCPI tree (Keysight.Ccl.Api.UI.*).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using Keysight.Ccl.Api.UI.UIAdapters;
 using Keysight.SA.Data;
 
@@ -117,10 +119,19 @@ namespace Keysight.Ccl.Api.UI.UIAdapters
 
 namespace Keysight.Ccl.Api.UI.Scpi
 {
+    /// <summary>A SCPI error: its number and text, as the instrument reports them.</summary>
+    public class ScpiException : Exception
+    {
+        public ScpiException(int code, string text) : base(code + ",\"" + text + "\"") { Code = code; }
+        public int Code { get; private set; }
+    }
+
+    /// <summary>One parameter of a command or query: it parses its text into its data element's type.</summary>
     public abstract class ScpiParameter
     {
         public bool IsOptional { get; set; }
         public abstract DataElement Element { get; }
+        public abstract object Parse(string text);
     }
 
     public class BoolParameter : ScpiParameter
@@ -128,6 +139,16 @@ namespace Keysight.Ccl.Api.UI.Scpi
         public BoolParameter(BooleanDataElement element) { DataElement = element; }
         public BooleanDataElement DataElement { get; private set; }
         public override DataElement Element { get { return DataElement; } }
+
+        public override object Parse(string text)
+        {
+            switch (text.ToUpperInvariant())
+            {
+                case "ON": case "1": return true;
+                case "OFF": case "0": return false;
+                default: throw new ScpiException(-104, "Data type error");
+            }
+        }
     }
 
     public class DecimalNumericParameter<T> : ScpiParameter
@@ -135,6 +156,27 @@ namespace Keysight.Ccl.Api.UI.Scpi
         public DecimalNumericParameter(TypedDataElement<T> element) { DataElement = element; }
         public TypedDataElement<T> DataElement { get; private set; }
         public override DataElement Element { get { return DataElement; } }
+
+        public override object Parse(string text)
+        {
+            const NumberStyles style = NumberStyles.Float;
+            int whole;
+            double real;
+            if (typeof(T) == typeof(int) && int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out whole))
+                return whole;
+            if (typeof(T) == typeof(double) && double.TryParse(text, style, CultureInfo.InvariantCulture, out real))
+                return real;
+            throw new ScpiException(-104, "Data type error");
+        }
+    }
+
+    /// <summary>Takes the text as it is; the command decides what it means.</summary>
+    public class TextParameter : ScpiParameter
+    {
+        public TextParameter(TypedDataElement<string> element) { DataElement = element; }
+        public TypedDataElement<string> DataElement { get; private set; }
+        public override DataElement Element { get { return DataElement; } }
+        public override object Parse(string text) { return text; }
     }
 
     public class DecimalNumericParameter : DecimalNumericParameter<double>
@@ -147,6 +189,15 @@ namespace Keysight.Ccl.Api.UI.Scpi
         public EnumParameter(EnumDataElement element) { DataElement = element; }
         public EnumDataElement DataElement { get; private set; }
         public override DataElement Element { get { return DataElement; } }
+
+        /// <summary>Enum values are given by member name, in any case.</summary>
+        public override object Parse(string text)
+        {
+            string name = Enum.GetNames(DataElement.EnumType).FirstOrDefault(n => string.Equals(n, text, StringComparison.OrdinalIgnoreCase));
+            if (name == null)
+                throw new ScpiException(-224, "Illegal parameter value");
+            return Enum.Parse(DataElement.EnumType, name);
+        }
     }
 
     public class ScpiCommand
@@ -197,6 +248,23 @@ namespace Keysight.Ccl.Api.UI.Scpi
     {
         public ScpiTree() { Root = new ScpiNode("", null, null); }
         public ScpiNode Root { get; private set; }
+
+        /// <summary>Finds or creates the nodes of a path such as "[:SENSe]:FREQuency:CENTer:STEP[:INCRement]".</summary>
+        public ScpiNode FindOrCreatePath(string path)
+        {
+            ScpiNode node = Root;
+            foreach (string name in ScpiParser.SplitPath(path))
+            {
+                ScpiNode child = node.Children.FirstOrDefault(c => c.Name == name);
+                if (child == null)
+                {
+                    child = new ScpiNode(name, null, null);
+                    node.AddChild(child);
+                }
+                node = child;
+            }
+            return node;
+        }
     }
 
     /// <summary>Registers parameters and actions of the data dictionary as SCPI commands.</summary>
@@ -231,6 +299,64 @@ namespace Keysight.Ccl.Api.UI.Scpi
         public void SetScpiAlias(IDataParameter parameter, string path, bool command, bool query)
         {
             _registrations.Add(new Registration { Path = path, Target = parameter, IsCommand = command, IsQuery = query });
+        }
+
+        /// <summary>Puts the registered commands and queries into the tree.</summary>
+        public void AddTo(ScpiTree tree)
+        {
+            foreach (Registration registration in _registrations)
+            {
+                ScpiNode node = tree.FindOrCreatePath(registration.Path);
+                ImmediateAction action = registration.Target as ImmediateAction;
+                IDataParameter parameter = registration.Target as IDataParameter;
+                if (action != null)
+                    node.Command = new ScpiCommand(null, new CommandUIAction(new Action(action.Execute), null));
+                if (parameter != null && registration.IsCommand)
+                    node.Command = ParameterCommand(parameter);
+                if (parameter != null && registration.IsQuery)
+                    node.Query = ParameterQuery(parameter);
+            }
+        }
+
+        private static ScpiCommand ParameterCommand(IDataParameter parameter)
+        {
+            ScpiParameter argument = NewScpiParameter(parameter, true);
+            Action<object> set = value =>
+            {
+                if (!parameter.Enabled)
+                    throw new ScpiException(-221, "Settings conflict");
+                IFrequencyParameter frequency = parameter as IFrequencyParameter;
+                string text = value as string;
+                if (frequency != null && frequency.StepProvider != null && string.Equals(text, "UP", StringComparison.OrdinalIgnoreCase))
+                    frequency.Step(1);
+                else if (frequency != null && frequency.StepProvider != null && string.Equals(text, "DOWN", StringComparison.OrdinalIgnoreCase))
+                    frequency.Step(-1);
+                else if (text != null)
+                    frequency.Value = (double)new DecimalNumericParameter(new DoubleDataElement(0, null)).Parse(text);
+                else
+                    parameter.ObjectValue = value;
+            };
+            return new ScpiCommand(new[] { argument }, new CommandUIAction(set, null, argument.Element));
+        }
+
+        private static ScpiQuery ParameterQuery(IDataParameter parameter)
+        {
+            ScpiParameter response = NewScpiParameter(parameter, false);
+            Func<object> get = () => parameter.ObjectValue;
+            return new ScpiQuery(null, new QueryUIAction(get, response.Element), new[] { response });
+        }
+
+        private static ScpiParameter NewScpiParameter(IDataParameter parameter, bool command)
+        {
+            if (command && parameter is IFrequencyParameter)
+                return new TextParameter(new TypedDataElement<string>(null));
+            if (parameter is IBooleanParameter)
+                return new BoolParameter(new BooleanDataElement(false));
+            if (parameter is IIntParameter)
+                return new DecimalNumericParameter<int>(new IntDataElement(0));
+            if (parameter is IEnumParameter)
+                return new EnumParameter(new EnumDataElement((Enum)((IEnumParameter)parameter).Value));
+            return new DecimalNumericParameter(new DoubleDataElement(0, null));
         }
     }
 }

@@ -156,7 +156,12 @@ namespace Agilent.SA.Measurements
             _application.DataDictionary.Add(Result.Key, Result);
         }
 
-        public void AddScpi(ScpiTree tree) { }
+        public void AddScpi(ScpiTree tree)
+        {
+            ScpiExtender scpi = new ScpiExtender();
+            scpi.SetScpiQuery(Result, ":CALCulate:CLIMits:FAIL");
+            scpi.AddTo(tree);
+        }
     }
 
     public class CalcDataCompPeak

@@ -541,7 +541,21 @@ namespace Agilent.SA.Application
 
     public static class StateSharing
     {
-        public static void Configure(IApplication application, System.Collections.Hashtable sharingTable) { }
+        /// <summary>Shared parameters that the mode holds get the SCPI command and query of their entry.</summary>
+        public static void Configure(IApplication application, System.Collections.Hashtable sharingTable)
+        {
+            ApplicationBase app = (ApplicationBase)application;
+            foreach (System.Collections.DictionaryEntry entry in sharingTable)
+            {
+                IDataParameter parameter = app.DataDictionary[(string)entry.Key] as IDataParameter;
+                string scpi = ((SharingInfo)entry.Value).Scpi;
+                if (parameter != null && !string.IsNullOrEmpty(scpi))
+                {
+                    app.ScpiExtender.SetScpiCommand(parameter, scpi);
+                    app.ScpiExtender.SetScpiQuery(parameter, scpi);
+                }
+            }
+        }
     }
 }
 

@@ -224,10 +224,57 @@ namespace Agilent.Sa.SystemBase
 {
     public class ApplicationMainBase
     {
-        public static void DoMain<TMain, TForm>(string[] args) where TMain : ApplicationMainBase where TForm : Form, new()
+        public static void DoMain<TMain, TForm>(string[] args) where TMain : ApplicationMainBase where TForm : ApplicationFormBase, new()
         {
             System.Windows.Forms.Application.EnableVisualStyles();
-            System.Windows.Forms.Application.Run(new TForm());
+            TForm form = new TForm();
+            form.Shown += (sender, e) => ScpiConsole.Start(form, form.ScpiTree);
+            System.Windows.Forms.Application.Run(form);
+        }
+    }
+
+    /// <summary>Reads SCPI from standard input, a command or query a line, and runs each on the
+    /// window's thread: answers go to standard output, errors to standard error.</summary>
+    public static class ScpiConsole
+    {
+        public static void Start(Control owner, ScpiTree tree)
+        {
+            System.Threading.Thread reader = new System.Threading.Thread(() =>
+            {
+                string line;
+                while ((line = Console.In.ReadLine()) != null)
+                {
+                    string text = line;
+                    try
+                    {
+                        owner.Invoke(new Action(() => Run(tree, text)));
+                    }
+                    catch (Exception e) when (e is ObjectDisposedException || e is InvalidOperationException)
+                    {
+                        return;
+                    }
+                }
+            });
+            reader.IsBackground = true;
+            reader.Start();
+        }
+
+        private static void Run(ScpiTree tree, string line)
+        {
+            try
+            {
+                string answer = ScpiParser.Execute(tree, line);
+                if (answer != null)
+                {
+                    Console.Out.WriteLine(answer);
+                    Console.Out.Flush();
+                }
+            }
+            catch (ScpiException e)
+            {
+                Console.Error.WriteLine(e.Message);
+                Console.Error.Flush();
+            }
         }
     }
 

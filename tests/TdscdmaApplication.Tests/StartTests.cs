@@ -27,6 +27,11 @@ namespace TdscdmaApplication.Tests
         public TdscdmaAppDisplay Display { get; private set; }
         public Agilent.SA.TdscdmaApplication.TdscdmaApplication App { get; private set; }
 
+        /// <summary>Runs a line of SCPI through the tree that the program built.</summary>
+        public string Scpi(string line) { return Keysight.Ccl.Api.UI.Scpi.ScpiParser.Execute(_form.ScpiTree, line); }
+
+        public T Get<T>(string key) { return App.DataDictionary.SafeGet<T>(key); }
+
         public void Dispose() { _form.Dispose(); }
     }
 
