@@ -74,9 +74,15 @@ namespace Agilent.SA.AppCommon
         /// <summary>Starts a new chain of panels, as a hard key does.</summary>
         public static void SetRootContext(SoftPanelActivationInfo info)
         {
+            Reset();
+            SetContext(info);
+        }
+
+        /// <summary>Leaves the active panel and forgets the panels to return to.</summary>
+        public static void Reset()
+        {
             _previous.Clear();
             Show(null);
-            SetContext(info);
         }
 
         public static void ReturnToPrevious()
@@ -478,14 +484,19 @@ namespace Agilent.SA.Application
         {
             StateButton = new BranchSoftKeyInfo { Name = "State", LabelText1 = "State", SupplementalText = "From File" };
             TraceUpdateButton = new RotarySoftKeyInfo { Name = "TraceUpdate", LabelText1 = "Trace Update" };
+            ImportButton = new BranchSoftKeyInfo { Name = "Import", LabelText1 = "Data (Import)" };
+            TraceUpdateButton.AddElement("On", "Off");
             Add(StateButton);
             Add(TraceUpdateButton);
+            Add(ImportButton);
             Title = "Recall";
             Name = "RecallPanel";
         }
 
         public IBranchSoftKeyInfo StateButton { get; private set; }
         public IRotarySoftKeyInfo TraceUpdateButton { get; private set; }
+        /// <summary>Branches to the import panel of the running mode.</summary>
+        public IBranchSoftKeyInfo ImportButton { get; private set; }
     }
 
     /// <summary>The Input/Output panel; its "_dataSourceBtn" key is hidden until a mode shows it.</summary>
@@ -520,6 +531,13 @@ namespace Agilent.SA.Application
         {
             SoftPanelInfo panel;
             return _panels.TryGetValue(type + "/" + applicationName, out panel) ? panel : null;
+        }
+
+        /// <summary>Where a save or recall key branches to: the panel that the mode registered.</summary>
+        public static SoftPanelActivationInfo PanelOf(SaveRecallPanelType type, string applicationName)
+        {
+            SoftPanelInfo panel = ((SaveRecallService)InstrumentServiceProvider.GetService<ISaveRecallService>()).GetPanel(type, applicationName);
+            return panel == null ? null : new SoftPanelActivationInfo(panel);
         }
     }
 

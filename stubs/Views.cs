@@ -199,6 +199,16 @@ namespace Agilent.SA.Graph
         public Color MetricsRedColor { get; set; }
         public Color MetricsTextColor { get; set; }
         public Color MetricsYellowColor { get; set; }
+
+        /// <summary>Mono draws no line of text that does not fit its label, so a label is made as
+        /// tall as its font needs.</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            Label label = e.Control as Label;
+            if (label != null && label.Height < label.PreferredHeight)
+                label.Height = label.PreferredHeight;
+        }
     }
 }
 
@@ -290,12 +300,14 @@ namespace Agilent.Sa.SystemBase
         }
 
         public ScpiTree ScpiTree { get; private set; }
+        public FrontPanel FrontPanel { get; private set; }
 
         protected virtual void CreateView() { }
 
         protected void Start<TApp>(string modeName) where TApp : ApplicationBase, new()
         {
             _theApp = new TApp();
+            PanelBase.Reset();
             PanelBase.DataDictionary = _theApp.DataDictionary;
             PanelBase.AppPanelProvider.Register(new RecallPanel(_theApp.DataDictionary));
             _theApp.Initialize(new ApplicationInfo(modeName), null);
@@ -304,6 +316,8 @@ namespace Agilent.Sa.SystemBase
             CreateView();
             _theAppView.Dock = DockStyle.Fill;
             Controls.Add(_theAppView);
+            FrontPanel = new FrontPanel(_theApp, _theAppView);
+            FrontPanel.Attach(this);
             Text = modeName;
             _theApp.Start();
         }

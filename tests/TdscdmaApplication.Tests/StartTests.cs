@@ -32,6 +32,26 @@ namespace TdscdmaApplication.Tests
 
         public T Get<T>(string key) { return App.DataDictionary.SafeGet<T>(key); }
 
+        public Agilent.Sa.SystemBase.FrontPanel FrontPanel { get { return _form.FrontPanel; } }
+
+        public SoftPanelInfo Panel { get { return Agilent.SA.AppCommon.PanelBase.CurrentPanel; } }
+
+        /// <summary>The key of the active panel with this first label line or name.</summary>
+        public ISoftKeyInfo Key(string label) { return Panel.Keys.First(k => k.LabelText1 == label || k.Name == label); }
+
+        /// <summary>Presses a key of the active panel and lets the posted key updates run.</summary>
+        public void Press(string label)
+        {
+            FrontPanel.Press(Key(label));
+            Application.DoEvents();
+        }
+
+        public void Set<T>(string key, T value)
+        {
+            ((Keysight.SA.Data.Parameter<T>)App.DataDictionary[key]).Value = value;
+            Application.DoEvents();
+        }
+
         public void Dispose() { _form.Dispose(); }
     }
 
