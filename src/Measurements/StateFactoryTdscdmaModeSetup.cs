@@ -25,6 +25,19 @@ namespace Agilent.SA.Measurements
 
         private readonly string m_scpiPrefix;
 
+        private IIntParameter m_spreadCodeLength;
+        private IIntParameter m_codeChannel;
+        private IBooleanParameter m_allCodeChannels;
+        private IEnumParameter m_modFormat;
+        private IBooleanParameter m_codeChannelStatus;
+        private IIntParameter m_midambleShift;
+        private IDoubleParameter m_phaseShift;
+        private IEnumParameterArray m_modFormatArray;
+        private IBooleanParameterArray m_codeChannelStatusArray;
+        private IIntParameterArray m_midambleShiftArray;
+        private IDoubleParameterArray m_phaseShiftArray;
+        private bool m_loadingSlot;
+
         public StateFactoryTdscdmaModeSetup(IDataDictionary data, string scpiPrefix) : base(data)
         {
             m_scpiPrefix = scpiPrefix;
@@ -77,17 +90,105 @@ namespace Agilent.SA.Measurements
             AddEnum("MEqualizer Mode", MEqualizerMode.Off);
             AddEnum("Fixed Reference Channel", TdscdmaFixedReferenceChannel.Off);
 
-            ((IIntParameter)DataDictionary["Spread Code Length"]).ValueChanged += OnSpreadCodeLengthChanged;
+            LinkChannelConfiguration();
         }
 
-        /// <summary>Spread code lengths are powers of two; any other value goes down to the next one.</summary>
+        /// <summary>The slot of a channel in the per-channel arrays: the row of the spread code
+        /// length (1, 2, 4, 8, 16 = rows 0 … 4) times 16, plus the channel.</summary>
+        private static int ChannelSlot(int spreadCodeLength, int codeChannel)
+        {
+            int row = 0;
+            while ((1 << row) < spreadCodeLength)
+                row++;
+            return row * 16 + codeChannel;
+        }
+
+        /// <summary>The single channel values show and edit the slot that "Spread Code Length" and
+        /// "Code Channel" select.</summary>
+        private void LinkChannelConfiguration()
+        {
+            m_spreadCodeLength = (IIntParameter)DataDictionary["Spread Code Length"];
+            m_codeChannel = (IIntParameter)DataDictionary["Code Channel"];
+            m_allCodeChannels = (IBooleanParameter)DataDictionary["Select All Code Channels"];
+            m_modFormat = (IEnumParameter)DataDictionary["Mod Format"];
+            m_codeChannelStatus = (IBooleanParameter)DataDictionary["Code Channel Status"];
+            m_midambleShift = (IIntParameter)DataDictionary["Midamble Shift"];
+            m_phaseShift = (IDoubleParameter)DataDictionary["Phase Shift"];
+            m_modFormatArray = (IEnumParameterArray)DataDictionary["Mod Format Array"];
+            m_codeChannelStatusArray = (IBooleanParameterArray)DataDictionary["Code Channel Status Array"];
+            m_midambleShiftArray = (IIntParameterArray)DataDictionary["Midamble Shift Array"];
+            m_phaseShiftArray = (IDoubleParameterArray)DataDictionary["Phase Shift Array"];
+
+            m_spreadCodeLength.ValueChanged += OnSpreadCodeLengthChanged;
+            m_codeChannel.ValueChanged += OnCodeChannelChanged;
+            m_modFormat.ValueChanged += OnChannelValueChanged;
+            m_codeChannelStatus.ValueChanged += OnChannelValueChanged;
+            m_midambleShift.ValueChanged += OnChannelValueChanged;
+            m_phaseShift.ValueChanged += OnChannelValueChanged;
+            m_codeChannel.MaxValue = m_spreadCodeLength.Value - 1;
+            LoadSelectedSlot();
+        }
+
+        /// <summary>Spread code lengths are powers of two; any other value goes down to the next one.
+        /// The code channel stays below the length, and the selected slot is loaded.</summary>
         private void OnSpreadCodeLengthChanged(object sender, System.EventArgs e)
         {
-            IIntParameter length = (IIntParameter)sender;
             int valid = 1;
-            while (valid * 2 <= length.Value)
+            while (valid * 2 <= m_spreadCodeLength.Value)
                 valid *= 2;
-            length.Value = valid;
+            if (valid != m_spreadCodeLength.Value)
+            {
+                m_spreadCodeLength.Value = valid;
+                return;
+            }
+            m_codeChannel.MaxValue = valid - 1;
+            if (m_codeChannel.Value > valid - 1)
+                m_codeChannel.Value = valid - 1;
+            LoadSelectedSlot();
+        }
+
+        private void OnCodeChannelChanged(object sender, System.EventArgs e)
+        {
+            LoadSelectedSlot();
+        }
+
+        private void LoadSelectedSlot()
+        {
+            int slot = ChannelSlot(m_spreadCodeLength.Value, m_codeChannel.Value);
+            m_loadingSlot = true;
+            try
+            {
+                m_modFormat.Value = m_modFormatArray[slot].Value;
+                m_codeChannelStatus.Value = m_codeChannelStatusArray[slot].Value;
+                m_midambleShift.Value = m_midambleShiftArray[slot].Value;
+                m_phaseShift.Value = m_phaseShiftArray[slot].Value;
+            }
+            finally
+            {
+                m_loadingSlot = false;
+            }
+        }
+
+        /// <summary>A changed single value is stored in the selected slot, or with "Select All Code
+        /// Channels" on in every channel of the selected length.</summary>
+        private void OnChannelValueChanged(object sender, System.EventArgs e)
+        {
+            if (m_loadingSlot)
+                return;
+            int first = m_allCodeChannels.Value ? 0 : m_codeChannel.Value;
+            int last = m_allCodeChannels.Value ? m_spreadCodeLength.Value - 1 : m_codeChannel.Value;
+            for (int channel = first; channel <= last; channel++)
+            {
+                int slot = ChannelSlot(m_spreadCodeLength.Value, channel);
+                if (sender == m_modFormat)
+                    m_modFormatArray[slot].Value = m_modFormat.Value;
+                else if (sender == m_codeChannelStatus)
+                    m_codeChannelStatusArray[slot].Value = m_codeChannelStatus.Value;
+                else if (sender == m_midambleShift)
+                    m_midambleShiftArray[slot].Value = m_midambleShift.Value;
+                else
+                    m_phaseShiftArray[slot].Value = m_phaseShift.Value;
+            }
         }
 
         private void Add(string key, object parameter)
