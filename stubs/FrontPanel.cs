@@ -74,6 +74,7 @@ namespace Agilent.Sa.SystemBase
             side.Controls.Add(entry);
 
             FlowLayoutPanel hardKeys = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40 };
+            AddHardKey(hardKeys, "Freq", Frequency);
             AddHardKey(hardKeys, "Mode Setup", ModeSetup);
             AddHardKey(hardKeys, "Meas", Meas);
             AddHardKey(hardKeys, "Input/Output", InputOutput);
@@ -112,6 +113,8 @@ namespace Agilent.Sa.SystemBase
             PanelBase.Reset();
             _view.ModeSetup();
         }
+
+        public void Frequency() { PanelBase.SetRootContext(new SoftPanelActivationInfo(new FrequencyPanel(_app.DataDictionary))); }
 
         public void Meas() { PanelBase.SetRootContext(new SoftPanelActivationInfo(new MeasurementPanel(_app))); }
 
@@ -372,6 +375,17 @@ namespace Agilent.Sa.SystemBase
         {
             double span = parameter.MaximumValue - parameter.MinimumValue;
             return span > 0 && span < 1e12 ? Math.Pow(10, Math.Floor(Math.Log10(span / 10))) : 1;
+        }
+    }
+
+    /// <summary>The Freq hard key's panel: the center frequency and its step.</summary>
+    public class FrequencyPanel : SoftPanelInfo
+    {
+        public FrequencyPanel(IDataDictionary data) : base(data, null)
+        {
+            Add(new ActiveFunctionSoftKeyInfo { Name = "Center Freq", LabelText1 = "Center Freq", SelectedDataParameter = data.SafeGet<IDataParameter>("Center Frequency") });
+            Add(new ActiveFunctionSoftKeyInfo { Name = "CF Step", LabelText1 = "CF Step", SelectedDataParameter = data.SafeGet<IDataParameter>("Center Frequency Step") });
+            Title = "Frequency";
         }
     }
 
