@@ -26,8 +26,6 @@ namespace Agilent.SA.InstInterfaces
             set { _items[key] = value; }
         }
 
-        public IEnumerable<string> Keys { get { return _items.Keys; } }
-
         public void Add(string key, object value) { _items.Add(key, value); }
 
         public bool Contains(string key) { return _items.ContainsKey(key); }

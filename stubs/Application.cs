@@ -182,11 +182,9 @@ namespace Keysight.SA.FrameworkCore
     public class DependencyResolver
     {
         private readonly List<DependencyInfo> _infos = new List<DependencyInfo>();
-        public IList<DependencyInfo> Infos { get { return _infos; } }
-        public bool Initialized { get; private set; }
 
         public void Add(DependencyInfo info) { _infos.Add(info); }
-        public void Init() { Initialized = true; }
+        public void Init() { }
     }
 }
 

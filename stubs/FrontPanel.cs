@@ -42,8 +42,6 @@ namespace Agilent.Sa.SystemBase
             _view = view;
         }
 
-        public INumericParameter ActiveFunction { get { return _target; } }
-
         /// <summary>Lays the key column and the hard keys out beside the application view.</summary>
         public void Attach(Form form)
         {
