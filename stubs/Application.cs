@@ -134,12 +134,9 @@ namespace Agilent.SA.Application
         protected void AddInitPauResCommands(ScpiTree theTree)
         {
             BooleanDataElement state = new BooleanDataElement(false);
-            BooleanDataElement answer = new BooleanDataElement(false);
             Action<bool> set = on => { if (on) ContMeas(); else ContinuousMode.Value = false; };
-            Func<bool> get = () => ContinuousMode.Value;
-            ScpiNode node = theTree.FindOrCreatePath(":INITiate:CONTinuous");
-            node.Command = new ScpiCommand(new ScpiParameter[] { new BoolParameter(state) }, new CommandUIAction(set, null, state));
-            node.Query = new ScpiQuery(null, new QueryUIAction(get, answer), new ScpiParameter[] { new BoolParameter(answer) });
+            theTree.FindOrCreatePath(":INITiate:CONTinuous").Command = new ScpiCommand(new ScpiParameter[] { new BoolParameter(state) }, new CommandUIAction(set, null, state));
+            _scpiExtender.SetScpiQuery(ContinuousMode, ":INITiate:CONTinuous");
         }
 
         protected void SetAmplitudeCorrectionStates(bool on) { }

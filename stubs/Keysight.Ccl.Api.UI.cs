@@ -159,12 +159,11 @@ namespace Keysight.Ccl.Api.UI.Scpi
 
         public override object Parse(string text)
         {
-            const NumberStyles style = NumberStyles.Float;
             int whole;
             double real;
             if (typeof(T) == typeof(int) && int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out whole))
                 return whole;
-            if (typeof(T) == typeof(double) && double.TryParse(text, style, CultureInfo.InvariantCulture, out real))
+            if (typeof(T) == typeof(double) && double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out real))
                 return real;
             throw new ScpiException(-104, "Data type error");
         }
@@ -270,7 +269,7 @@ namespace Keysight.Ccl.Api.UI.Scpi
     /// <summary>Registers parameters and actions of the data dictionary as SCPI commands.</summary>
     public class ScpiExtender
     {
-        public class Registration
+        private class Registration
         {
             public string Path;
             public object Target;
@@ -279,7 +278,6 @@ namespace Keysight.Ccl.Api.UI.Scpi
         }
 
         private readonly List<Registration> _registrations = new List<Registration>();
-        public IList<Registration> Registrations { get { return _registrations; } }
 
         public void SetImmediateActionCommand(ImmediateAction action, string path)
         {

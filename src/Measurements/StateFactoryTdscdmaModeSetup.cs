@@ -43,7 +43,6 @@ namespace Agilent.SA.Measurements
             m_scpiPrefix = scpiPrefix;
         }
 
-
         public override void CreateState(ScpiExtender scpi)
         {
             // Demodulation
