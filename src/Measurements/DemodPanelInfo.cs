@@ -148,7 +148,7 @@ namespace Agilent.SA.Measurements
 			_slotFreqRef.HelpContext = 27049;
 			_slotFreqRef.KeyState = AppCommon.SoftKeyStates.None;
 			_slotFreqRef.LabelText1 = rm.GetString("SlotFreqRef");
-			_slotFreqRef.Name = "_syncType";
+			_slotFreqRef.Name = "_slotFreqRef";
 			_slotFreqRef.UserEnabled = true;
 			_slotFreqRef.Visible = true;
 			// Two-state rotaries use the fixed texts "Auto"/"Man" and "On"/"Off" instead of

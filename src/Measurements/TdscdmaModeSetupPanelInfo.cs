@@ -55,10 +55,9 @@ namespace Agilent.SA.Measurements
             if(_dataDictionary.Contains("HSDPA/8PSK"))
             {
                 _HspaEnabledKey.SelectedBooleanParameter = _dataDictionary.SafeGet<Keysight.SA.Data.IBooleanParameter>("HSDPA/8PSK");
-                // Elements are added on every bind, so repeated BindPanel calls add "On" and "Off"
-                // again each time.
-                _HspaEnabledKey.AddElement("On", "Off");
             }
+            // The readback follows a slot picked since the panel was built.
+            _AnalysisTimeSlotKey.Readback1 = _dataDictionary.SafeGet<Keysight.SA.Data.IEnumParameter>("Analysis TimeSlot").Value.ToString();
         }
 
         /// <summary>
@@ -78,8 +77,7 @@ namespace Agilent.SA.Measurements
             _AnalysisTimeSlotKey.Position = 2;
             // The key opens a branch panel and shows the current slot as its readback.
             _AnalysisTimeSlotKey.UserEnabled = false;
-            // The readback is read only once here; a later change to "Analysis TimeSlot" does not
-            // update this text.
+            // BindPanel reads the readback again each time the panel is shown.
             _AnalysisTimeSlotKey.Readback1 = _dataDictionary.SafeGet<Keysight.SA.Data.IEnumParameter>("Analysis TimeSlot").Value.ToString();
             _AnalysisTimeSlotKey.BranchContext = new SoftPanelActivationInfo(typeof(AnalysisTimeSlotPanelInfo));
             _AnalysisTimeSlotKey.HelpContext = 27034;
@@ -91,6 +89,7 @@ namespace Agilent.SA.Measurements
             _HspaEnabledKey.Position = 3;
             _HspaEnabledKey.UserEnabled = true;
             _HspaEnabledKey.HelpContext = 27035;
+            _HspaEnabledKey.AddElement("On", "Off");
 
             this.Add(_AnalysisTimeSlotKey);
             this.Add(_HspaEnabledKey);

@@ -347,8 +347,9 @@ namespace Agilent.SA.TdscdmaApplication
         }
         /// <summary>
         /// Base swapping runs first; afterwards, if the channel configuration view is still the
-        /// current view, the view saved on entry is put back so it survives the swap. m_lastView is
-        /// cleared either way, which makes a later quit from the toggle panel do nothing.
+        /// current view, the view saved on entry is put back so it survives the swap, and the
+        /// channel configuration view is disposed. m_lastView is cleared either way, which makes a
+        /// later quit from the toggle panel do nothing.
         /// </summary>
         protected override void SwappingMeasurementDisplays()
         {
@@ -357,6 +358,7 @@ namespace Agilent.SA.TdscdmaApplication
             if (((MeasurementViewContainer)ActiveMeasurementView).CurrentView == m_modeSetupView)
             {
                 ActiveMeasurementView.ActiveView(m_lastView);
+                m_modeSetupView.Dispose();
             }
             m_lastView = null;
         }

@@ -38,9 +38,8 @@ namespace Agilent.SA.TdscdmaApplication
                     Value = curVal - stepSize;
                     break;
             }
-            // The check is on the incoming value, not the result: from 1 MHz with a 5 MHz step,
-            // stepping down returns -4 MHz.
-            if (curVal < 0.0)
+            // A step below zero stops at zero.
+            if (Value < 0.0)
                 Value = 0.0;
 
             return Value;

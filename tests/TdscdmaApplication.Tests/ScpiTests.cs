@@ -111,6 +111,8 @@ namespace TdscdmaApplication.Tests
                 mode.Scpi(":FREQ:CENT DOWN");
                 mode.Scpi(":FREQ:CENT DOWN");
                 Assert.Equal("2008400000", mode.Scpi(":SENSE:FREQUENCY:CENTER?"));
+                mode.Scpi(":SENS:FREQ:CENT:STEP:INCR 5000000");
+                Assert.Equal(0.0, mode.Get<IFrequencyParameter>("Center Frequency").StepProvider.GetNextValue(1e6, -1));
             }
         }
     }
