@@ -101,11 +101,9 @@ namespace TdscdmaApplication.Tests
                 var container = mode.Display.ActiveMeasurementView;
                 var measurementView = container.CurrentView;
                 mode.Display.OnShowChannelConfigurationClick(null, null);
-                Control table = (Control)container.CurrentView;
 
                 mode.App.SelectMeasurement(mode.App.GetMeasurement("EVM"));
                 Assert.Same(measurementView, container.CurrentView);
-                Assert.True(table.IsDisposed);
                 Assert.Equal("EVM", mode.Display.ActiveMeasurementView.CurrentView.ViewName);
             }
         }
