@@ -334,7 +334,7 @@ namespace Agilent.SA.Measurements
         private void OnParameterChanged(object sender, EventArgs e)
         {
             MethodInvoker update = new MethodInvoker(this.UpdateKeyState);
-            ControlsHelper.SafeBeginInvoke((Control)this.ParentControl, update);
+            ControlsHelper.SafeBeginInvoke(this.ParentControl, update);
         }
     }
 }

@@ -72,7 +72,7 @@ namespace Agilent.SA.Measurements
         private void OnParameterChanged(object sender, EventArgs args)
         {
             MethodInvoker update = new MethodInvoker(this.UpdateKeyState);
-            ControlsHelper.SafeBeginInvoke((Control)this.ParentControl, update);
+            ControlsHelper.SafeBeginInvoke(this.ParentControl, update);
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace Agilent.SA.TdscdmaApplication
 
             // This must run before panels are created, since the data source soft key branches to
             // this panel.
-            InitializeDataSource(theApp as Agilent.SA.Application.IApplication);
+            InitializeDataSource(theApp);
             // The handler is attached after the data source panel exists, because SetupIOPanelInfo
             // hands that panel to the data source soft key.
             PanelBase.PanelInfoCreated += OnPanelCreated;
@@ -232,7 +232,7 @@ namespace Agilent.SA.TdscdmaApplication
         {
             // The recall panel is adjusted only if it is already in the panel provider; if not,
             // nothing changes.
-            if ((PanelBase.AppPanelProvider[typeof(Agilent.SA.Application.RecallPanel)] as Agilent.SA.Application.RecallPanel) is Agilent.SA.Application.RecallPanel recallPanel)
+            if (PanelBase.AppPanelProvider[typeof(Agilent.SA.Application.RecallPanel)] is Agilent.SA.Application.RecallPanel recallPanel)
             {
                 recallPanel.TraceUpdateButton.Visible = false;
 				// The state button's extra text is cleared so no stale label is shown.

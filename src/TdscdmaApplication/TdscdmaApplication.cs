@@ -125,9 +125,6 @@ namespace Agilent.SA.TdscdmaApplication
 			base.Initialize(appInfo, measName);
 
 			AssemblySettings assembly = new AssemblySettings();
-			string macPort = assembly["macFactoryPort"];
-			string macHost = assembly["macFactoryHost"];
-			string macMode = assembly["macFactoryMode"];
 			string appVer = assembly["ApplicationVersion"];
 			GetPlatformInformation();
 			InitializeAmplitudeUnits();
@@ -696,9 +693,7 @@ namespace Agilent.SA.TdscdmaApplication
             }
             int index = indexValue + codeChannel;
             IBooleanParameterArray chanActiveArr = DataDictionary["Code Channel Status Array"] as IBooleanParameterArray;
-            bool re = false;
-            re = chanActiveArr[index].Value;
-            return re;
+            return chanActiveArr[index].Value;
         }
         
         private void midShiftCommand(int spreadCodeLength, int codeChannel, int midShift)
@@ -773,22 +768,13 @@ namespace Agilent.SA.TdscdmaApplication
             }
             int index = indexValue + codeChannel;
             IIntParameterArray midShiftArr = DataDictionary["Midamble Shift Array"] as IIntParameterArray;
-            int re = 0;
-            re = midShiftArr[index].Value;
-            return re;
+            return midShiftArr[index].Value;
         }
 
         private void phaseRotationDetectionAutoCommand(bool detAuto)
         {
             IBooleanParameter gui = DataDictionary["Phase Shift Detection"] as IBooleanParameter;
-            if(detAuto)
-            {
-            gui.Value = true;
-            }
-            else
-            {
-                gui.Value = false;  
-            }            
+            gui.Value = detAuto;
         }
 
         private void phaseRotateCommand(int spreadCodeLength, int codeChannel, double phaseRotate)
@@ -838,11 +824,7 @@ namespace Agilent.SA.TdscdmaApplication
         private bool phaseRotationDetectionAutoQuery()
         {
             IBooleanParameter gui = DataDictionary["Phase Shift Detection"] as IBooleanParameter;
-            if(gui.Value)
-            {
-                return true;
-            }
-            return false;
+            return gui.Value;
         }
 
         private double phaseRotateQuery(int spreadCodeLength, int codeChannel)
@@ -873,9 +855,7 @@ namespace Agilent.SA.TdscdmaApplication
             }
             int index = indexValue + codeChannel;
             IDoubleParameterArray phaseShiftArr = DataDictionary["Phase Shift Array"] as IDoubleParameterArray;
-            double re = 0;
-            re = phaseShiftArr[index].Value;
-            return re;
+            return phaseShiftArr[index].Value;
         }
         //End support for SCPI in invalid states March2016
 
@@ -1203,9 +1183,7 @@ namespace Agilent.SA.TdscdmaApplication
 			// A direct cast, so a missing or differently typed "Radio Device" entry throws rather
 			// than defaulting to mobile.
 			IEnumParameter<RadioDevice> radioDeviceParam = (IEnumParameter<RadioDevice>)DataDictionary["Radio Device"];
-			RadioDevice radioDevice = radioDeviceParam.Value;
-			bool isBase = (radioDevice == RadioDevice.BS) ? true : false;
-			return isBase;
+			return radioDeviceParam.Value == RadioDevice.BS;
 		}
 
 		#endregion

@@ -42,19 +42,15 @@ namespace Agilent.SA.TdscdmaApplication
                 // per tick.
                 double tuningRes = ((IFrequencyParameter)spec["Center Frequency"]).Value / (2*100);
 
-                double ret = curVal + rawTicks * tuningRes;
-
-                return ret;
+                return curVal + rawTicks * tuningRes;
             }
             else
             {
                 // Resolution is a tenth of the step size, so a 1 MHz step gives 100 kHz per tick
                 // and ten ticks equal one step key press.
                 double tuningRes = m_data.SafeGet<IFrequencyParameter>("Center Frequency Step").Value / 10.0;
-                
-                double ret =  curVal + rawTicks * tuningRes;
 
-                return ret;
+                return curVal + rawTicks * tuningRes;
             }
         }
     }
