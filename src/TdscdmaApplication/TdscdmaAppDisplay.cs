@@ -147,26 +147,26 @@ namespace Agilent.SA.TdscdmaApplication
                 }
 
                 // CDP
-                IMeasurement TdCdp = base.Application.GetMeasurement("CDPower");
-                if (TdCdp != null)
+                IMeasurement tdCdp = base.Application.GetMeasurement("CDPower");
+                if (tdCdp != null)
                 {
-                    base.AddView(TdCdp, typeof(Agilent.SA.Measurements.TdCdp.TdCdpViewContainer));
+                    base.AddView(tdCdp, typeof(Agilent.SA.Measurements.TdCdp.TdCdpViewContainer));
                 }
 
-                IMeasurement TdEvm = base.Application.GetMeasurement("EVM");
-                if (TdEvm != null)
+                IMeasurement tdEvm = base.Application.GetMeasurement("EVM");
+                if (tdEvm != null)
                 {
-                    base.AddView(TdEvm, typeof(Agilent.SA.Measurements.TdEvm.TdEvmViewContainer));
+                    base.AddView(tdEvm, typeof(Agilent.SA.Measurements.TdEvm.TdEvmViewContainer));
                 }
 
 
                 
 
                 // ACP
-                IMeasurement m_acpr = base.Application.GetMeasurement("ACP");
-                if (m_acpr != null)
+                IMeasurement acpr = base.Application.GetMeasurement("ACP");
+                if (acpr != null)
                 {
-                    base.AddView(m_acpr, typeof(Agilent.SA.Measurements.Acpr.TdscdmaAcprViewContainer));
+                    base.AddView(acpr, typeof(Agilent.SA.Measurements.Acpr.TdscdmaAcprViewContainer));
                 }
 
                 IMeasurement txp = base.Application.GetMeasurement("TXP");

@@ -87,8 +87,8 @@ namespace Agilent.SA.TdscdmaApplication
 			// Instruments with a single attenuator take the base behaviour. Only other instruments
 			// get the PvT continuous-mode warning path.
 			Hashtable h = DataDictionary.SafeGet<Hashtable>("PlatformDatabase");
-			bool SingleAttInstrument = (bool)h["SingleAttenuator"];
-			if (SingleAttInstrument)
+			bool singleAttInstrument = (bool)h["SingleAttenuator"];
+			if (singleAttInstrument)
 			{
 				base.ContMeas();
 			}
@@ -990,9 +990,9 @@ namespace Agilent.SA.TdscdmaApplication
             // Queries use a separate response element, so answering a query does not overwrite the
             // command's value element.
             EnumParameter modFormatQryPara = new EnumParameter(new EnumDataElement(StateFactoryTdscdmaModeSetup.EnumModFormat.QPSK));
-            EnumDataElement elModFormaQry = modFormatQryPara.DataElement;
+            EnumDataElement elModFormatQry = modFormatQryPara.DataElement;
             modFormatQueryDelegate dmodQuery = modFormatQuery;
-            UIAction qryModFormat = new QueryUIAction(dmodQuery, elModFormaQry,elSpreadCodeLength,elCodeChannel);
+            UIAction qryModFormat = new QueryUIAction(dmodQuery, elModFormatQry,elSpreadCodeLength,elCodeChannel);
 
             ScpiParameter[] sphaseQuery = new ScpiParameter[2] { sclengthPara1, chanNumHigh1 };
             ScpiParameter[] sphaseRespn = new ScpiParameter[1] { modFormatQryPara };

@@ -25,24 +25,24 @@ namespace Agilent.SA.TdscdmaApplication
 
         public double GetNextValue(double curVal, int stepCount)
         {
-            double Value = 0.0;
+            double value = 0.0;
             double stepSize = m_centerFreqStep.Value;
             // Zero counts as up, so a zero count still moves by one step.
             StepDirection direction = ((stepCount >= 0) ? StepDirection.UP : StepDirection.DOWN);
             switch (direction)
             {
                 case StepDirection.UP:
-                    Value = curVal + stepSize;
+                    value = curVal + stepSize;
                     break;
                 case StepDirection.DOWN:
-                    Value = curVal - stepSize;
+                    value = curVal - stepSize;
                     break;
             }
             // A step below zero stops at zero.
-            if (Value < 0.0)
-                Value = 0.0;
+            if (value < 0.0)
+                value = 0.0;
 
-            return Value;
+            return value;
         }
     }
 }
