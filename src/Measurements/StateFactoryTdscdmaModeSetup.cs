@@ -20,7 +20,7 @@ namespace Agilent.SA.Measurements
         public enum EnumEvmResultIqOffset { Std, Exclude }
         public enum EnumSpectrum { Normal, Invert }
 
-        public const int ChannelSlots = 5 * 16;
+        public const int ChannelSlots = 5 * MaxCodeLength;
         public const int MaxCodeLength = 16;
 
         private readonly string m_scpiPrefix;
@@ -93,13 +93,13 @@ namespace Agilent.SA.Measurements
         }
 
         /// <summary>The slot of a channel in the per-channel arrays: the row of the spread code
-        /// length (1, 2, 4, 8, 16 = rows 0 … 4) times 16, plus the channel.</summary>
+        /// length (1, 2, 4, 8, 16 = rows 0 … 4) times MaxCodeLength, plus the channel.</summary>
         private static int ChannelSlot(int spreadCodeLength, int codeChannel)
         {
             int row = 0;
             while ((1 << row) < spreadCodeLength)
                 row++;
-            return row * 16 + codeChannel;
+            return row * MaxCodeLength + codeChannel;
         }
 
         /// <summary>The single channel values show and edit the slot that "Spread Code Length" and
